@@ -5,9 +5,9 @@ using System;
 public class SGUI
 {
 	public static GUISkin DefaultGUI;
-	public static List<GUIStyle> Buttons;
-	public static List<GUIStyle> ButtonStyles;
-	public static List<GUIStyle> Panels;
+	public static List<GUIStyle> Buttons = new List<GUIStyle>();
+	public static List<GUIStyle> ButtonStyles = new List<GUIStyle>();
+	public static List<GUIStyle> Panels = new List<GUIStyle>();
 	public static List<Texture2D> Dices;
 	public static List<Material> Materials;
 	public static List<Texture2D> Textures;
@@ -33,6 +33,16 @@ public class SGUI
 		Default,
 		Height,
 		Width
+	}
+
+	public enum Style
+	{
+		HeaderStyle,
+		QuakeLogo,
+		MenuBackground,
+		HeaderButton,
+		ToggleButtonOn,
+		QuitButton
 	}
 
 	public static int DesktopFontSizeH1;

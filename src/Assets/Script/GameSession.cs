@@ -105,8 +105,8 @@ public class GameSession
 		{
 			if (InvertTime)
 			{
-				int minute = (int)GameTime / 60;
-				return string.Format ("{0}:{1}", (9 - minute).ToString ("00"), (60 - (GameTime - minute * 60)).ToString ("00"));
+				int minute = (int)(600 - GameTime) / 60;
+				return string.Format ("{0}:{1}", (minute).ToString ("00"), (600 - GameTime - minute * 60).ToString ("00"));
 			}
 			else 
 			{

@@ -29,6 +29,7 @@ public class QTimer
 	{
 		Enabled = true;
 		Type = type;
+		LastFrameHold = Time.time - 1;
 
 		switch (type)
 		{
@@ -70,7 +71,7 @@ public class QTimer
 			score = 100;
 			CheckmarkIndex = 8;
 		}
-		if (scoreDifference > 1)
+		if (scoreDifference >= 1)
 		{
 			score = 50;
 			CheckmarkIndex = 9;
