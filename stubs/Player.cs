@@ -74,7 +74,8 @@ public class Player
 
 	void Frames (float seconds)
 	{
-		for (int i = 0; i < Math.Round (seconds / FrameTime); i++)
+		int frames = (int)Math.Round (seconds / FrameTime);
+		for (int i = 0; i < frames; i++)
 		{
 			Frame ();
 		}

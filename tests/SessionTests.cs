@@ -11,12 +11,21 @@ public class SessionTests
 		player = new Player ();
 	}
 
+	// Chooses settings as a user does: Settings, the buttons, Back
+	void Choose (params string[] buttons)
+	{
+		player.Run ("click Settings");
+		foreach (string button in buttons)
+		{
+			player.Run ("click " + button);
+		}
+		player.Run ("click Back");
+	}
+
 	[Fact]
 	public void SessionScoresPressesUntilTheFinalScore ()
 	{
-		player.Run ("click Settings");
-		player.Run ("click Pickup Recovery");
-		player.Run ("click Back");
+		Choose ("Pickup Recovery");
 		Assert.Contains ("Label \"00:00\"", player.Run ("click Start Timing"));
 		Assert.Contains ("RepeatButton \"\" YA (30, 480, 480, 480)", player.Run ("wait 1"));
 
@@ -47,9 +56,7 @@ public class SessionTests
 	[Fact]
 	public void InvertedClockCountsDownFromTenMinutes ()
 	{
-		player.Run ("click Settings");
-		player.Run ("click Invert Time");
-		player.Run ("click Back");
+		Choose ("Invert Time");
 		Assert.Contains ("Label \"10:00\"", player.Run ("click Start Timing"));
 		Assert.Contains ("Label \"09:59\"", player.Run ("wait 1"));
 		Assert.Contains ("Label \"09:00\"", player.Run ("wait 59"));
@@ -59,11 +66,7 @@ public class SessionTests
 	[Fact]
 	public void FrequentDisruptionIsClearedByUnlockTaps ()
 	{
-		player.Run ("click Settings");
-		player.Run ("click No Disruption");
-		player.Run ("click Occasional Disruption");
-		player.Run ("click Moderate Disruption");
-		player.Run ("click Back");
+		Choose ("No Disruption", "Occasional Disruption", "Moderate Disruption");
 		player.Run ("click Start Timing");
 		Assert.DoesNotContain ("\"Unlock\"", player.Run ("wait 9"));
 		// The disruption and six taps make the seven that clear it
@@ -83,7 +86,8 @@ public class SessionTests
 	[Fact]
 	public void SpeedStaysBetweenHalfAndEightTimes ()
 	{
-		player.Run ("click Start Timing");
+		// Started within a second of the launch: nothing scores before a press
+		Assert.Contains ("Score : 0 ", player.Run ("click Start Timing"));
 		Assert.Contains ("Label \"0.5X\"", player.Run ("click -"));
 		Assert.Contains ("Label \"0.5X\"", player.Run ("click -"));
 		for (int i = 0; i < 15; i++)
