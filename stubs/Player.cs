@@ -127,9 +127,10 @@ public class Player
 			DrawnControl target = null;
 			foreach (DrawnControl control in GUI.Drawn)
 			{
-				if (target == null && (control.Text == label || control.Style == label))
+				if (control.Text == label || control.Style == label)
 				{
 					target = control;
+					break;
 				}
 			}
 			if (target == null)
