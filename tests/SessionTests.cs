@@ -66,11 +66,15 @@ public class SessionTests
 	[Fact]
 	public void FrequentDisruptionIsClearedByUnlockTaps ()
 	{
+		// A minute in the menus first, then YA pressed as it spawns: due again at 00:26, during the disruption
+		player.Run ("wait 60");
 		Choose ("No Disruption", "Occasional Disruption", "Moderate Disruption");
 		player.Run ("click Start Timing");
-		Assert.DoesNotContain ("\"Unlock\"", player.Run ("wait 9"));
+		player.Run ("wait 1");
+		player.Run ("hold YA 0.2");
+		Assert.DoesNotContain ("\"Unlock\"", player.Run ("wait 7"));
 		// The disruption and six taps make the seven that clear it
-		string screen = player.Run ("wait 10.5");
+		string screen = player.Run ("wait 18");
 		for (int tap = 1; tap < 6; tap++)
 		{
 			string unlock = screen.Substring (screen.IndexOf ("Button \"Unlock\""));
@@ -81,6 +85,8 @@ public class SessionTests
 		screen = player.Run ("click Unlock");
 		Assert.DoesNotContain ("\"Unlock\"", screen);
 		Assert.Contains ("RepeatButton \"\" YA", screen);
+		// YA came due while it could not be pressed: its time starts again as the disruption clears
+		Assert.Contains ("Box \"00:30\" GreenCheck", player.Run ("hold YA 0.2"));
 	}
 
 	[Fact]

@@ -132,12 +132,12 @@ public class GameSession
 				DisruptionCount++;
 				if (DisruptionCount > 6)
 				{
-					float disruptTimeLength = NextDisruptionTime - Time.time;
+					float disruptTimeLength = (NextDisruptionTime - Time.time) * TimeMultiplier / 100;
 					foreach (QTimer i in ListTimers)
 					{
-						if (i.ActiveTime < Time.time - disruptTimeLength && i.ActiveTime > NextDisruptionTime)
+						if (i.ActiveTime < GameTime - disruptTimeLength && i.ActiveTime > GameTime + disruptTimeLength)
 						{
-							i.ActiveTime = Time.time;
+							i.ActiveTime = GameTime;
 						}
 					}
 
