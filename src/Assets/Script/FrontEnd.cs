@@ -21,7 +21,7 @@ public class FrontEnd : MonoBehaviour {
 	
 	Rect Panel;
 	Rect BTNStartTiming;
-	Rect BTNStats;
+	Rect BTNHelp;
 	Rect BTNAbout;
 	Rect BTNSettings;
 	Rect PanelHeader;
@@ -43,7 +43,7 @@ public class FrontEnd : MonoBehaviour {
 		Panel 				= SGUI.GetRect(0, 0, 98, 70, SGUI.Scaling.Default, SGUI.HorizontalAlignment.Center, SGUI.VerticalAlignment.Center, 700);
 		
 		BTNStartTiming 		= SGUI.GetRect(Panel, 0, 80, 500, 100, SGUI.Scaling.Default, SGUI.HorizontalAlignment.Center, SGUI.VerticalAlignment.Top, 0, 0, true, true);
-		BTNStats		  	= SGUI.GetRect(Panel, 0, 180, 500, 100, SGUI.Scaling.Default, SGUI.HorizontalAlignment.Center, SGUI.VerticalAlignment.Top, 0, 0, true, true);
+		BTNHelp		  	= SGUI.GetRect(Panel, 0, 180, 500, 100, SGUI.Scaling.Default, SGUI.HorizontalAlignment.Center, SGUI.VerticalAlignment.Top, 0, 0, true, true);
 		BTNSettings		  	= SGUI.GetRect(Panel, 0, 280, 500, 100, SGUI.Scaling.Default, SGUI.HorizontalAlignment.Center, SGUI.VerticalAlignment.Top, 0, 0, true, true);
 		BTNAbout			= SGUI.GetRect(Panel, 0, 380, 500, 100, SGUI.Scaling.Default, SGUI.HorizontalAlignment.Center, SGUI.VerticalAlignment.Top, 0, 0, true, true);
 		
@@ -130,7 +130,7 @@ public class FrontEnd : MonoBehaviour {
 			inGame = true;
 		}
 
-		if( GUI.Button( BTNStats, "Help", SGUI.GetStyle(Skin.button, 35)) ) {
+		if( GUI.Button( BTNHelp, "Help", SGUI.GetStyle(Skin.button, 35)) ) {
 			ShowGUI = UI_Help;
 		}
 		
