@@ -422,7 +422,7 @@ public class FrontEnd : MonoBehaviour {
 							Session.ListTimers[ButtonIndex].Hold();
 						}
 						GUI.color = new Color(1, 1, 1, 1 - Session.ListTimers[i].GetOpacity);
-						GUI.Box( ItemBoxes[i], Session.ListTimers[i].TimeStamp, SGUI.GetStyle(Icons.customStyles[(int)Session.ListTimers[i].CheckmarkIndex], 80));
+						GUI.Box( ItemBoxes[i], Session.ListTimers[i].TimeStamp, SGUI.GetStyle(Icons.customStyles[Session.ListTimers[i].CheckmarkIndex], 80));
 						GUI.color = Color.white;
 					}
 				}

@@ -156,7 +156,7 @@ public class QTimer
 			int triggerScore = Trigger (FrontEnd.Session.FormattedGameTime);
 
 			int scoreMultiplier = 1;
-			if ((int)FrontEnd.Session.DisruptionMode != 0)
+			if (FrontEnd.Session.DisruptionMode != GameSession.DisruptionInterval.None)
 			{
 				scoreMultiplier = (int)FrontEnd.Session.DisruptionMode;
 			}
