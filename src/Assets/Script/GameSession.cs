@@ -123,7 +123,7 @@ public class GameSession
 		{
 			if (DisruptionCount != prevDisruptionCount || forceDisrupt)
 			{
-				int disruption = Random.Range (1, 6); ;
+				int disruption = Random.Range (1, 6);
 				while (disruption == DisruptionID)
 				{
 					disruption = Random.Range (1, 6);
